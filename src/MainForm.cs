@@ -105,7 +105,9 @@ public partial class MainForm : Form
 
     private void OnExitMenuItemClick(object sender, EventArgs e)
     {
-        Application.Exit();
+        // Closing the main window ends the application; unlike Application.Exit under Mono, it
+        // raises FormClosed, which sends the disconnect.
+        Close();
     }
 
     private void OnMainFormClosed(object sender, FormClosedEventArgs e)
@@ -605,7 +607,7 @@ public partial class MainForm : Form
         {
             // Checkbox state must be read on the UI thread. Invoke returns the combined value to
             // the calling thread.
-            return Invoke(CompileLogLevelFilter);
+            return (LogLevel)Invoke(CompileLogLevelFilter);
         }
 
         // Checked levels are ORed onto NoFilter. If no box is checked, the request carries

@@ -1,6 +1,5 @@
 using System.Runtime.Versioning;
 using Gartenia.ConwinConnect.WinForms.ConnectionHandling;
-using Gartenia.ConwinConnect.WinForms.Definitions.Interfaces;
 using Gartenia.ConwinConnect.WinForms.FormControllers;
 using Gartenia.Util.Servicing;
 
@@ -14,7 +13,7 @@ namespace Gartenia.ConwinConnect.WinForms {
             //service for connection to Conwin
             ServiceResolver.RegisterSingleton<ServiceHandler, ServiceHandler>();
             //service for controlling main form
-            IServiceForMainFormControl formController = new MainFormController();
+            MainFormController formController = new MainFormController();
 
             // Must run before any form is created so the application configuration applies to the
             // main window.

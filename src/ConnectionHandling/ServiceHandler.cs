@@ -7,6 +7,7 @@ using Gartenia.ConwinConnect.Protocol.Transport;
 using Gartenia.ConwinConnect.Protocol.Transport.Api;
 using Gartenia.ConwinConnect.Protocol.Transport.Packing;
 using Gartenia.ConwinConnect.WinForms.Exceptions;
+using Message = Gartenia.ConwinConnect.Protocol.Messages.Api.Message;
 
 namespace Gartenia.ConwinConnect.WinForms.ConnectionHandling;
 
@@ -16,7 +17,7 @@ namespace Gartenia.ConwinConnect.WinForms.ConnectionHandling;
 /// </summary>
 public class ServiceHandler
 {
-    private const string SERVER_NAME = "localhost";
+    private const string SERVER_NAME = ".";
     private const string PIPE_NAME = "Gartenia.ConwinConnect.Svc.NamedPipe";
 
     private readonly IPackingStrategy<Message> messagePacker;
@@ -78,8 +79,11 @@ public class ServiceHandler
         clientSideConnection = new PipeStreamConnection<Message>(pipeStream, envelopedMessagePacker);
 
         pipeStream.Connect(timeout);
-        // Message read mode can only be set once the pipe is connected.
-        pipeStream.ReadMode = PipeTransmissionMode.Message;
+        // Message read mode can only be set once the pipe is connected, and only Windows has it.
+        if (OperatingSystem.IsWindows())
+        {
+            pipeStream.ReadMode = PipeTransmissionMode.Message;
+        }
         
         RequestServiceConnection();
     }
