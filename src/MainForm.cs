@@ -27,9 +27,10 @@ public partial class MainForm : Form
         this.controller = controller;
         this.logFormatter = new LogEventFormatter();
 
-        // Runs on a pool thread, so every UI update it makes goes through the helpers below, which
-        // marshal to the UI thread.
-        Task.Run(RequestCurrentServiceStatusAsync);
+        // Starts once the window handle exists, so that InvokeRequired is reliable. Runs on a pool
+        // thread, so every UI update it makes goes through the helpers below, which marshal to the
+        // UI thread.
+        Load += (sender, e) => Task.Run(RequestCurrentServiceStatusAsync);
     }
 
     private void OnJobStatusInfoButtonClick(object sender, EventArgs e)
@@ -41,7 +42,10 @@ public partial class MainForm : Form
     {
         try
         {
-            Disable(btnRequestServiceLogs, btnExportLogs, pnlLogLevelRequestFilter);
+            // The status button and the settings stay disabled too, so that no other request
+            // interleaves with the log stream on the shared connection.
+            Disable(btnServiceInfo, btnRequestServiceLogs, btnExportLogs, pnlLogLevelRequestFilter);
+            Disable(tsmiSettings);
             ClearLogTextBox();
             StringBuilder information = new StringBuilder();
             information.AppendLine("Das aktuelle Service-Log wird abgerufen.");
@@ -53,6 +57,7 @@ public partial class MainForm : Form
             // buttons correspond to the log that follows.
             await Task.Run(UpdateLogStatistics);
             await Task.Run(RequestRecentServiceLogs);
+            Enable(tsmiSettings);
         }
         catch (Exception ex)
         {
@@ -60,9 +65,9 @@ public partial class MainForm : Form
         }
         finally
         {
-            // Runs even when the request fails, so the log buttons and filter are not left
-            // disabled.
-            Enable(btnRequestServiceLogs, btnExportLogs, pnlLogLevelRequestFilter);
+            // Runs even when the request fails, so the status and log buttons and the filter are
+            // not left disabled.
+            Enable(btnServiceInfo, btnRequestServiceLogs, btnExportLogs, pnlLogLevelRequestFilter);
         }
     }
 
@@ -142,7 +147,7 @@ public partial class MainForm : Form
             await UpdateLogStatistics();
             
             // Controls are re-enabled only after every request has succeeded.
-            Enable(btnServiceInfo, btnRequestServiceLogs, btnExportLogs, pnlLogLevelRequestFilter);
+            Enable(btnServiceInfo, btnRequestServiceLogs, btnExportLogs, pnlLogLevelRequestFilter, lblBaseDataJobPlanningStatus);
             Enable(tsmiSettings);
             UpdateBaseDataJobStatusText(executionConfig);
             ResetStatusStrip();

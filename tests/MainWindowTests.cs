@@ -1,4 +1,3 @@
-using System.Diagnostics;
 using System.Windows.Forms;
 using Gartenia.ConwinConnect.Protocol.Messages.Api;
 using Gartenia.ConwinConnect.Protocol.Messages.Jobs;
@@ -38,20 +37,18 @@ public class MainWindowTests
     public void StartShowsTheVersionAndAsksForTheStatusAtOnce()
     {
         using var standIn = new StandIn(StandIn.State());
-        using var form = new MainForm(new MainFormController());
-        form.Show();
-        var serviceStatus = form.Controls.Find("lblServiceStatus", true).Single();
-        var stopwatch = Stopwatch.StartNew();
-
-        while (serviceStatus.Text != "Service aktiv, Jobs sind aktiviert" && stopwatch.Elapsed.TotalSeconds < 30)
+        FormDriver.OnUiThread(() =>
         {
-            Application.DoEvents();
-        }
+            using var form = new MainForm(new MainFormController());
+            form.Show();
+            var serviceStatus = form.Controls.Find("lblServiceStatus", true).Single();
+            FormDriver.Until(() => serviceStatus.Text == "Service aktiv, Jobs sind aktiviert");
 
-        var statusStrip = (ToolStrip)form.Controls.Find("tsStatus", true).Single();
-        Assert.Equal("Service aktiv, Jobs sind aktiviert", serviceStatus.Text);
-        Assert.Equal("Version " + typeof(MainForm).Assembly.GetName().Version.ToString(3), statusStrip.Items["tslblVersionInfo"].Text);
-        form.Close();
+            var statusStrip = (ToolStrip)form.Controls.Find("tsStatus", true).Single();
+            Assert.Equal("Service aktiv, Jobs sind aktiviert", serviceStatus.Text);
+            Assert.Equal("Version " + typeof(MainForm).Assembly.GetName().Version.ToString(3), statusStrip.Items["tslblVersionInfo"].Text);
+            form.Close();
+        });
     }
 
     [Fact]
@@ -107,6 +104,30 @@ public class MainWindowTests
         Assert.Equal(60, logEvents.Count);
         Assert.All(logEvents, logEvent => Assert.Contains(logEvent.Level, new[] { LogLevel.Warning, LogLevel.Alert }));
         Assert.Equal(logEvents.OrderBy(logEvent => logEvent.DateTime), logEvents);
+    }
+
+    [Fact]
+    public void WhileTheLogIsStreamedNeitherStatusNorSettingsCanSendARequest()
+    {
+        using var standIn = new StandIn(StandIn.State(Event(1, LogLevel.Warning)));
+        FormDriver.OnUiThread(() =>
+        {
+            using var form = new MainForm(new MainFormController());
+            form.Show();
+            var statusButton = form.Controls.Find("btnServiceInfo", true).Single();
+            var logButton = (Button)form.Controls.Find("btnRequestServiceLogs", true).Single();
+            var settings = ((ToolStripMenuItem)form.MainMenuStrip.Items["tsmiFile"]).DropDownItems["tsmiSettings"];
+            var planning = form.Controls.Find("lblBaseDataJobPlanningStatus", true).Single();
+            FormDriver.Until(() => planning.Text == "Keine Übertragung geplant");
+
+            logButton.PerformClick();
+            var duringTheStream = (statusButton.Enabled, settings.Enabled);
+            FormDriver.Until(() => logButton.Enabled);
+
+            Assert.Equal((false, false), duringTheStream);
+            Assert.Equal((true, true), (statusButton.Enabled, settings.Enabled));
+            Assert.Contains("[Jobs]: Ereignis 1", form.Controls.Find("rtbxLog", true).Single().Text);
+        });
     }
 
     [Fact]
