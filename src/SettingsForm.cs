@@ -62,10 +62,10 @@ namespace Gartenia.ConwinConnect.WinForms
         {
             this.controller = controller;
             InitializeComponent();
-            // Loads on a thread-pool thread so the constructor returns without waiting for the
-            // service; every control access in DisplayCurrentSettings goes through the
-            // Invoke-marshalling helpers.
-            Task.Run(DisplayCurrentSettings);
+            // Loads on a thread-pool thread once the window handle exists, so the form shows without
+            // waiting for the service; every control access in DisplayCurrentSettings goes through
+            // the Invoke-marshalling helpers, which need that handle.
+            Load += (sender, e) => Task.Run(DisplayCurrentSettings);
         }
 
         #endregion constructors
@@ -93,9 +93,9 @@ namespace Gartenia.ConwinConnect.WinForms
         {
             try
             {
-                // Accept and Cancel both carry a DialogResult, so they are disabled to keep the
-                // form open while the test runs.
-                Disable(btnAccept, btnCancel, btnCheckDbSettings);
+                // Accept and Cancel both close the form, so they are disabled to keep it open while
+                // the test runs; the other test would share the connection with this one.
+                Disable(btnAccept, btnCancel, btnCheckDbSettings, btnCheckApiSettings);
 
                 var testResult = await Task.Run(() => controller.TestDbConnection(
                     tbxDbDataSourceName.Text,
@@ -105,7 +105,7 @@ namespace Gartenia.ConwinConnect.WinForms
                     tbxDbPrincipalName.Text
                     ));
 
-                Enable(btnAccept, btnCancel, btnCheckDbSettings);
+                Enable(btnAccept, btnCancel, btnCheckDbSettings, btnCheckApiSettings);
 
                 // A result type other than Success or Error makes the lookup throw, which the
                 // catch below reports as a service error.
@@ -118,6 +118,7 @@ namespace Gartenia.ConwinConnect.WinForms
             }
             catch (Exception)
             {
+                Enable(btnAccept, btnCancel, btnCheckDbSettings, btnCheckApiSettings);
                 MessageBox.Show("Service-Fehler", "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
@@ -126,14 +127,14 @@ namespace Gartenia.ConwinConnect.WinForms
         {
             try
             {
-                Disable(btnAccept, btnCancel, btnCheckApiSettings);
+                Disable(btnAccept, btnCancel, btnCheckApiSettings, btnCheckDbSettings);
 
                 var testResult = await Task.Run(() => controller.TestApiConnection(
                     tbxApiBaseUrl.Text,
                     tbxApiToken.Text
                     ));
 
-                Enable(btnAccept, btnCancel, btnCheckApiSettings);
+                Enable(btnAccept, btnCancel, btnCheckApiSettings, btnCheckDbSettings);
 
                 var (messageBoxIcon, caption, message) = (new Dictionary<RequestResultType, (MessageBoxIcon, string, string)>
                 {
@@ -144,6 +145,7 @@ namespace Gartenia.ConwinConnect.WinForms
             }
             catch (Exception)
             {
+                Enable(btnAccept, btnCancel, btnCheckApiSettings, btnCheckDbSettings);
                 MessageBox.Show("Service-Fehler", "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
@@ -155,8 +157,8 @@ namespace Gartenia.ConwinConnect.WinForms
 
         private void OnAcceptButtonClick(object sender, EventArgs e)
         {
-            // Saving is skipped when no loaded field was edited. Because btnAccept has
-            // DialogResult.OK, the form closes after this handler either way.
+            // Saving is skipped when no loaded field was edited. The form closes with OK unless
+            // saving fails; then it stays open, so the edits can be corrected.
             if (settingsChanged)
             {
                 try
@@ -167,12 +169,16 @@ namespace Gartenia.ConwinConnect.WinForms
                 catch (ConnectionFailureException hce)
                 {
                     MessageBox.Show(hce.Message, "Verbindungsfehler", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
                 }
                 catch (Exception)
                 {
                     MessageBox.Show("Service-Fehler", "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
                 }
             }
+
+            DialogResult = DialogResult.OK;
         }
 
         private void OnSettingsFormClosed(object sender, FormClosedEventArgs e)
@@ -252,7 +258,7 @@ namespace Gartenia.ConwinConnect.WinForms
                 Invoke(new Action(RemoveSettingsTextBoxEventHandlers));
                 return;
             }
-            foreach (var textBox in Controls.OfType<TextBox>().ToList())
+            foreach (var textBox in UIHelper.FindControlsOfTypeRecursively<TextBox>(this))
             {
                 textBox.TextChanged -= OnTextboxTextChanged;
             }
@@ -580,7 +586,6 @@ namespace Gartenia.ConwinConnect.WinForms
             // btnAccept
             //
             this.btnAccept.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            this.btnAccept.DialogResult = DialogResult.OK;
             this.btnAccept.Location = new Point(632, 10);
             this.btnAccept.Margin = new Padding(3, 2, 3, 2);
             this.btnAccept.Name = "btnAccept";

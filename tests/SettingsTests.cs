@@ -1,5 +1,7 @@
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
+using System.Windows.Forms;
 using Gartenia.ConwinConnect.Protocol.Messages.Api;
 using Gartenia.ConwinConnect.Protocol.Messages.Jobs;
 using Gartenia.ConwinConnect.WinForms.Exceptions;
@@ -89,5 +91,73 @@ public class SettingsTests
 
         Assert.Contains("\"api.example.org\"", exception.Message);
         Assert.Equal("neu", controller.LoadCurrentApplicationSettings().Settings["DbUsername"]);
+    }
+
+    [Fact]
+    public void AFailedSaveKeepsTheDialogOpenWithTheEditsUntilASaveSucceeds()
+    {
+        using var standIn = new StandIn(StandIn.State());
+        FormDriver.OnUiThread(() =>
+        {
+            using var form = new SettingsForm(new SettingsFormController());
+            var apiBaseUrl = form.Controls.Find("tbxApiBaseUrl", true).Single();
+            var accept = (Button)form.Controls.Find("btnAccept", true).Single();
+            var writingThreads = new List<int>();
+            apiBaseUrl.TextChanged += (_, _) => writingThreads.Add(Thread.CurrentThread.ManagedThreadId);
+            var captions = FormDriver.AnswerMessageBoxes(form);
+            var afterTheFailedSave = DialogResult.Abort;
+            form.Shown += (_, _) =>
+            {
+                FormDriver.Until(() => apiBaseUrl.Text == "http://localhost:1/" && accept.Enabled);
+                apiBaseUrl.Text = "api.example.org";
+                accept.PerformClick();
+                afterTheFailedSave = form.DialogResult;
+                apiBaseUrl.Text = "https://api.example.org/v2";
+                accept.PerformClick();
+            };
+
+            // However late the window shows, the loaded settings are written on its own thread.
+            Thread.Sleep(1000);
+            var result = form.ShowDialog();
+
+            Assert.Equal([Thread.CurrentThread.ManagedThreadId], writingThreads.Distinct());
+            Assert.Equal(DialogResult.None, afterTheFailedSave);
+            Assert.Equal(DialogResult.OK, result);
+            // A job runs, so the successful save takes effect with the next cycle.
+            Assert.Equal(["Verbindungsfehler", "Hinweis"], captions);
+        });
+        Assert.Equal("https://api.example.org/v2", new SettingsFormController().LoadCurrentApplicationSettings().Settings["ApiBaseUrl"]);
+    }
+
+    [Fact]
+    public void ConnectionTestsNeverOverlapAndLeaveTheButtonsUsableWhenTheServiceIsGone()
+    {
+        using var standIn = new StandIn(StandIn.State());
+        FormDriver.OnUiThread(() =>
+        {
+            using var form = new SettingsForm(new SettingsFormController());
+            var apiBaseUrl = form.Controls.Find("tbxApiBaseUrl", true).Single();
+            var buttons = new[] { "btnAccept", "btnCancel", "btnCheckDbSettings", "btnCheckApiSettings" }
+                .Select(name => (Button)form.Controls.Find(name, true).Single()).ToList();
+            form.Show();
+            FormDriver.Until(() => apiBaseUrl.Text == "http://localhost:1/" && buttons.All(button => button.Enabled));
+            var captions = FormDriver.AnswerMessageBoxes(form);
+
+            buttons[2].PerformClick();
+            var apiTestDuringTheDatabaseTest = buttons[3].Enabled;
+            FormDriver.Until(() => captions.Count == 1);
+            standIn.Dispose();
+
+            foreach (var connectionTest in buttons.Skip(2))
+            {
+                var messageBoxes = captions.Count + 1;
+                connectionTest.PerformClick();
+                FormDriver.Until(() => captions.Count == messageBoxes);
+            }
+
+            Assert.False(apiTestDuringTheDatabaseTest);
+            Assert.Equal(["Erfolg", "Fehler", "Fehler"], captions);
+            Assert.All(buttons, button => Assert.True(button.Enabled));
+        });
     }
 }

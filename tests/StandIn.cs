@@ -81,7 +81,11 @@ internal sealed class StandIn : IDisposable
 
     public void Dispose()
     {
-        process.Kill();
+        // A test may have stopped the stand-in already, to show the client a service that is gone.
+        if (!process.HasExited)
+        {
+            process.Kill();
+        }
         process.WaitForExit();
         File.Delete(statePath);
     }
