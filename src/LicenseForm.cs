@@ -95,7 +95,7 @@ public class LicenseForm : Form
 
         // The first link spans only the name on the first line, from offset 0.
         label.Links.Add(new LinkLabel.Link(0, name.Length, packageInformation.ProjectUrl));
-        label.Links.Add(new LinkLabel.Link(positionOfLicense - 1, license.Length, packageInformation.LicenseUrl));
+        label.Links.Add(new LinkLabel.Link(positionOfLicense, license.Length, packageInformation.LicenseUrl));
 
         label.LinkClicked += OnLinkLabelLinkClicked;
 
