@@ -42,9 +42,9 @@ public class ServiceHandler
             }
             catch (Exception exception)
             {
-                // Clears the partly built connection so the next call retries setup instead of
-                // returning it.
-                clientSideConnection = null;
+                // Disposes and clears the partly built connection, so its pipe is released and the
+                // next call retries setup instead of returning it.
+                UnsetConnection();
 
                 throw new ServiceNotAvailableException(exception.Message);
             }
