@@ -166,9 +166,9 @@ namespace Gartenia.ConwinConnect.WinForms
                     var settingsDictionary = GenerateSettingsDictionary();
                     controller.SaveApplicationSettings(settingsDictionary);
                 }
-                catch (ConnectionFailureException hce)
+                catch (ConnectionFailureException ex)
                 {
-                    MessageBox.Show(hce.Message, "Verbindungsfehler", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(ex.Message, "Verbindungsfehler", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
                 catch (Exception)
@@ -200,11 +200,11 @@ namespace Gartenia.ConwinConnect.WinForms
 
                 foreach (var (key, value) in applicationConfig.Settings)
                 {
-                    var correpondingTextBox = FindTextBoxForSetting(key);
+                    var correspondingTextBox = FindTextBoxForSetting(key);
                     // Settings that have no matching text box are skipped.
-                    if (correpondingTextBox != null)
+                    if (correspondingTextBox != null)
                     {
-                        UpdateSettingsTextBox(correpondingTextBox, value.ToString());
+                        UpdateSettingsTextBox(correspondingTextBox, value);
                     }
                 }
 
