@@ -337,17 +337,17 @@ public partial class MainForm : Form
 
             // Every result type other than Aborted or Error, including any new one, is shown as
             // successful.
-            jobInformationText += jobResult?.Type switch
+            jobInformationText += jobResult.Type switch
             {
                 JobResultType.Aborted => "unterbrochen",
                 JobResultType.Error => "mit Fehlern abgeschlossen",
                 _ => "erfolgreich abgeschlossen"
             };
 
-            if (!string.IsNullOrEmpty(jobResult?.Message))
+            if (!string.IsNullOrEmpty(jobResult.Message))
             {
                 ttpAdditionalInformation.SetToolTip(label, jobResult.Message);
-                jobInformationText += $" (siehe Tooltip)";
+                jobInformationText += " (siehe Tooltip)";
             }
         }
 

@@ -64,7 +64,7 @@ public class ServiceHandler
 
     private void SetupClientSideConnection()
     {
-        // Connect timeout in milliseconds: 30 * 1000 = 30000, that is 30 seconds.
+        // Connect timeout in milliseconds, that is 30 seconds.
         var timeout = 30 * 1000;
 
         var pipeStream = new NamedPipeClientStream(

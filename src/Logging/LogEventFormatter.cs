@@ -1,5 +1,4 @@
 using System.Text;
-using Gartenia.ConwinConnect.WinForms.Logging;
 using Gartenia.Util.Logging;
 
 namespace Gartenia.ConwinConnect.WinForms.Logging;
@@ -14,7 +13,7 @@ public class LogEventFormatter : ILogEventFormatter
         // Pads the level name to eight characters so the module and message columns line up across
         // levels.
         stringBuilder.Append($"[{logEvent.Level.ToString().PadRight(8)}]");
-        stringBuilder.Append($"[{logEvent.Module.ToString()}]");
+        stringBuilder.Append($"[{logEvent.Module}]");
         stringBuilder.Append($": {logEvent.Message}");
 
         // With no context entries, the context section is left out entirely.
